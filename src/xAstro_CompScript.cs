@@ -1,0 +1,83 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+
+
+[Serializable]
+public class xAstro_CompScript : MonoBehaviour
+{
+
+	public GameObject[] myGenerators;
+
+	public MeshRenderer myDoorMesh;
+
+	public GameObject myPop;
+
+	public int myCounter;
+
+	public float myTimer;
+
+	public TextMesh myTimerText;
+
+	public GameObject myPlayer;
+
+	public GUIText myGameOverText;
+
+	public xAstro_CompScript()
+	{
+		// Ten seconds to destroy the generators.
+		myCounter = 10;
+	}
+	/// <summary>
+	/// Opens the door once every generator is destroyed, otherwise counts down one per second and
+	/// blows up everything at zero.
+	/// </summary>
+	public virtual  void Update()
+	{
+		int j = 0;
+		for (int k = 0; k < myGenerators.Length; k++)
+		{
+			if (myGenerators[k] == null)
+			{
+				j += 1;
+			}
+		}
+		// An empty generator array also matches here, opening the door on the first frame.
+		if (j == myGenerators.Length)
+		{
+			myDoorMesh.enabled = true;
+			GameObject gO = (GameObject) Instantiate(myPop, transform.position, Quaternion.identity);
+			// Destroy takes effect at end of frame, so the countdown below still runs once this
+			// frame.
+			Destroy(gameObject);
+		}
+		myTimer += Time.deltaTime;
+		if (!(myTimer < 1))
+		{
+			myCounter -= 1;
+			myTimer = 0;
+		}
+		myTimerText.text = RuntimeServices.op_Addition(string.Empty, myCounter);
+		// Checked for exactly zero; after a once-a-second decrement it cannot skip past it.
+		if (myCounter == 0)
+		{
+			GameObject gO = (GameObject) Instantiate(myPop, transform.position, Quaternion.identity);
+			Destroy(gameObject);
+			gO = (GameObject) Instantiate(myPop, myPlayer.transform.position, Quaternion.identity);
+			Destroy(myPlayer);
+			for (int k = 0; k < myGenerators.Length; k++)
+			{
+				if (myGenerators[k] != null)
+				{
+					gO = (GameObject) Instantiate(myPop, myGenerators[k].transform.position, Quaternion.identity);
+					Destroy(myGenerators[k]);
+				}
+				myGameOverText.enabled = true;
+			}
+		}
+	}
+	public virtual  void Main()
+	{
+	}
+}
