@@ -68,6 +68,9 @@ namespace UnityEngine
 		// An object in the scene with that tag, or null.
 		public static GameObject FindWithTag(string tag) => Engine.scene.FirstOrDefault(g => g.tag == tag);
 
+		// Host side: every object in the scene with that tag.
+		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.scene.Where(g => g.tag == tag).ToArray();
+
 		// Host side: adds the components that a [RequireComponent] on T names, then T.
 		public T AddComponent<T>() where T : Component, new() => (T)AddComponent(typeof(T));
 
