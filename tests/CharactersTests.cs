@@ -8,9 +8,10 @@ public class CharactersTests : SceneTest
 	{
 		var animation = owner.AddComponent<Animation>();
 		foreach (string name in names) {
-			animation.AddClip(new AnimationClip { name = name }, name);
+			var clip = new AnimationClip { name = name };
+			animation.AddClip(clip, name);
+			animation.clip ??= clip;
 		}
-		animation.clip = new AnimationClip { name = names[0] };
 		return animation;
 	}
 
