@@ -17,14 +17,14 @@ namespace UnityEngine
 		{
 			Time.deltaTime = seconds;
 			Time.time += seconds;
-			List<MonoBehaviour> behaviours = scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+			List<MonoBehaviour> behaviours = InScene<MonoBehaviour>().ToList();
 			Send(behaviours, "FixedUpdate");
 			Physics.Step(seconds);
 			Send(behaviours, "Update");
 			Send(behaviours, "LateUpdate");
 			GUI.drawn.Clear();
 			Send(behaviours, "OnGUI");
-			foreach (AudioSource source in scene.SelectMany(g => g.components.OfType<AudioSource>()).Where(a => a.isPlaying)) {
+			foreach (AudioSource source in InScene<AudioSource>().Where(a => a.isPlaying)) {
 				source.time += seconds;
 			}
 			doomed.ForEach(Remove);
@@ -58,6 +58,9 @@ namespace UnityEngine
 			Input.mousePosition = Vector3.zero;
 			Physics.gravity = new Vector3(0, -9.81f, 0);
 		}
+
+		// Every component of that type on the objects in the scene.
+		internal static IEnumerable<T> InScene<T>() => scene.SelectMany(g => g.components.OfType<T>());
 
 		static void Send(List<MonoBehaviour> behaviours, string message)
 		{

@@ -58,7 +58,7 @@ namespace UnityEngine
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		static HashSet<(Collider, Collider)> overlapping = new HashSet<(Collider, Collider)>();
 
-		static List<Collider> Colliders() => Engine.scene.SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled).ToList();
+		static List<Collider> Colliders() => Engine.InScene<Collider>().Where(c => c.enabled).ToList();
 
 		// The nearest enabled collider on the ray.
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
@@ -91,7 +91,7 @@ namespace UnityEngine
 					body.AddForceAtPosition((heading * wheel.motorTorque - body.velocity.normalized * wheel.brakeTorque) / wheel.radius, wheel.transform.position);
 				}
 			}
-			foreach (Rigidbody body in Engine.scene.Select(g => g.rigidbody).Where(b => b != null).ToList()) {
+			foreach (Rigidbody body in Engine.InScene<Rigidbody>().ToList()) {
 				body.Step(seconds);
 			}
 			List<Collider> colliders = Colliders();
