@@ -38,7 +38,10 @@ public class CarMovement : MonoBehaviour
 		   // Pitch follows speed: 10 gives pitch 1, and maxSpeed 70 gives 7.
 		   myAudioSource.pitch = speed / 10;
 	       myAudioSource.clip = myEngineNoise;
-	       myAudioSource.Play();
+	       if (!myAudioSource.isPlaying)
+	       {
+	           myAudioSource.Play();
+	       }
 		} else {
 		   myAudioSource.Stop();
 		}

@@ -54,9 +54,8 @@ public class HoverShipController : MonoBehaviour
 			rigidbody.angularVelocity = angularVelocity;
 		}
 		myEuler = transform.eulerAngles;
-		// Eases roll back toward zero each step; Lerp on raw angles may spin the long way past
-		// 180.
-		myEuler.z = Mathf.Lerp(myEuler.z, 0, Time.deltaTime);
+		// Eases roll back toward zero each step, the short way round.
+		myEuler.z = Mathf.LerpAngle(myEuler.z, 0, Time.deltaTime);
 		rotConvert = Quaternion.Euler(myEuler);
 		transform.rotation = rotConvert;
 	}

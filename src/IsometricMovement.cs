@@ -15,12 +15,12 @@ public class IsometricMovement : MonoBehaviour
 		CharacterController controller = (CharacterController)GetComponent (typeof(CharacterController));
 
 		// Inputs are negated, so movement runs opposite to the object's local axes.
-		moveDirection = new Vector3 (-1 * Input.GetAxis ("Horizontal"), -1 * gravity, -1 * Input.GetAxis ("Vertical"));
+		// Only the input is normalized, so it moves at speed; gravity pulls apart from it.
+		moveDirection = new Vector3 (-1 * Input.GetAxis ("Horizontal"), 0, -1 * Input.GetAxis ("Vertical")).normalized * speed;
+		moveDirection.y = -1 * gravity;
 		moveDirection = transform.TransformDirection (moveDirection);
 
-		// Normalizing after adding gravity lets the downward part dominate: with gravity 20, one
-		// unit of input is about 5% of the step.
-		controller.Move (moveDirection.normalized * speed * Time.deltaTime);
+		controller.Move (moveDirection * Time.deltaTime);
 	}
 	public virtual void Main()
 	{

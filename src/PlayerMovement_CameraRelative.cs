@@ -62,17 +62,17 @@ public class PlayerMovement_CameraRelative : MonoBehaviour
 		}
 		
 		if (tempTarget != Vector3.zero) { //player moves
-			// Turns at most rotateSpeed degrees per frame, converted to radians: 100 gives about
-			// 1.75. The 1000 step lets the length change freely.
-			moveDirection = Vector3.RotateTowards (moveDirection, this.tempTarget, rotateSpeed * ((Mathf.PI * 2) / 360), 1000);
+			// Turns at most rotateSpeed degrees a second, converted to radians. The 1000 step lets
+			// the length change freely.
+			moveDirection = Vector3.RotateTowards (moveDirection, this.tempTarget, rotateSpeed * ((Mathf.PI * 2) / 360) * Time.deltaTime, 1000);
 			// Normalized so that speed alone sets the step length.
 			moveDirection = moveDirection.normalized;
 			transform.rotation = Quaternion.LookRotation (moveDirection);
-			Vector3 tempVector = transform.forward;
+			Vector3 tempVector = transform.forward * this.speed;
 			// Forward's y is overwritten with the pull: at defaults each step is forward x and z
-			// with y of -3, all times speed 5.
+			// times speed 5, with y of -3.
 			tempVector.y = -1 * gravity; //-1 * gives yourself and other characters adequate weight to stay on the floor!
-			characterController.Move (tempVector * this.speed * Time.deltaTime);
+			characterController.Move (tempVector * Time.deltaTime);
 		} else if (tempTarget == Vector3.zero) {
 			// When there is no input, gravity is applied alone and is not scaled by speed.
 			characterController.Move (new Vector3(0, -1 * gravity, 0) * Time.deltaTime); //keep player on floor with gravity if not pressing wasd

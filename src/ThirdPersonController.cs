@@ -59,25 +59,22 @@ public class ThirdPersonController : MonoBehaviour
 		Vector3 movement = myCameraTransform.forward * Input.GetAxis("Vertical") + myCameraTransform.right * Input.GetAxis("Horizontal");
 		if (movement != Vector3.zero)
 		{
-			// rotateSpeed is applied per frame, not per second: 100 degrees a frame swings nearly
-			// straight to the input direction.
-			moveDirection = Vector3.RotateTowards(moveDirection, movement, rotateSpeed * Mathf.Deg2Rad, 1000);
+			// Turns at most rotateSpeed degrees a second toward the input direction.
+			moveDirection = Vector3.RotateTowards(moveDirection, movement, rotateSpeed * Mathf.Deg2Rad * Time.deltaTime, 1000);
 			moveDirection = moveDirection.normalized;
 			transform.rotation = Quaternion.LookRotation(moveDirection);
-			Vector3 heightMove = transform.forward;
+			Vector3 heightMove = transform.forward * speed;
 			// Replaces the forward y with a fixed downward pull, so gravity is a constant fall
 			// speed, not acceleration.
 			heightMove.y = -1 * gravity;
-			// Fall speed is also scaled by speed: 3 times 5 gives 15 units a second downward while
-			// walking.
-			controller.Move(heightMove * speed * Time.deltaTime);
+			controller.Move(heightMove * Time.deltaTime);
 
 		}
 		else
 		{
 			if (movement == Vector3.zero)
 			{
-				// Idle falls at 3 units a second, slower than while walking.
+				// Idle falls at 3 units a second, as while walking.
 				controller.Move(new Vector3(0, -1 * gravity, 0) * Time.deltaTime);
 			}
 		}

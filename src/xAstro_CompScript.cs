@@ -48,9 +48,10 @@ public class xAstro_CompScript : MonoBehaviour
 		{
 			myDoorMesh.enabled = true;
 			GameObject gO = (GameObject) Instantiate(myPop, transform.position, Quaternion.identity);
-			// Destroy takes effect at end of frame, so the countdown below still runs once this
-			// frame.
+			// Destroy takes effect at end of frame, so return before the countdown below can end
+			// the game this frame.
 			Destroy(gameObject);
+			return;
 		}
 		myTimer += Time.deltaTime;
 		if (!(myTimer < 1))

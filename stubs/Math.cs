@@ -40,14 +40,19 @@ namespace UnityEngine
 		internal static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 
 		// Turns current's direction toward target's by at most maxRadiansDelta and its length by at
-		// most maxMagnitudeDelta; from a zero vector it takes target's direction at once.
+		// most maxMagnitudeDelta; from a zero vector it takes target's direction at once. From the
+		// opposite direction it turns about up (about right when the two are vertical).
 		public static Vector3 RotateTowards(Vector3 current, Vector3 target, float maxRadiansDelta, float maxMagnitudeDelta)
 		{
 			float fromLength = current.magnitude, toLength = target.magnitude;
 			Vector3 from = current.normalized, to = target.normalized;
 			float angle = MathF.Acos(Math.Clamp(Dot(from, to), -1f, 1f));
+			Vector3 toward = Cross(Cross(from, to), from).normalized;
+			if (toward == zero) {
+				toward = Cross(MathF.Abs(from.y) < 0.99f ? up : right, from).normalized;
+			}
 			Vector3 direction = toLength == 0 ? from : fromLength == 0 || angle <= maxRadiansDelta ? to
-				: from * MathF.Cos(maxRadiansDelta) + Cross(Cross(from, to).normalized, from) * MathF.Sin(maxRadiansDelta);
+				: from * MathF.Cos(maxRadiansDelta) + toward * MathF.Sin(maxRadiansDelta);
 			return direction * (fromLength + Math.Clamp(toLength - fromLength, -maxMagnitudeDelta, maxMagnitudeDelta));
 		}
 

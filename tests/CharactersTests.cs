@@ -47,17 +47,17 @@ public class CharactersTests : SceneTest
 		player.myCameraTransform = new GameObject("camera").transform;
 		Input.SetAxis("Horizontal", 1);
 		Engine.Play(1);
-		Near(new Vector3(5, -15, 0), player.transform.position, 0.05f);
+		Near(new Vector3(5, -3, 0), player.transform.position, 0.05f);
 		Near(Vector3.right, player.transform.forward);
 
 		Input.SetAxis("Horizontal", 0);
 		Engine.Play(1);
-		Near(new Vector3(5, -18, 0), player.transform.position, 0.05f);
+		Near(new Vector3(5, -6, 0), player.transform.position, 0.05f);
 
 		player.mySideScrollerSwitch = 1;
 		Input.SetAxis("Vertical", 1);
 		Engine.Play(1);
-		Near(new Vector3(5, -21, 0), player.transform.position, 0.05f);
+		Near(new Vector3(5, -9, 0), player.transform.position, 0.05f);
 	}
 
 	[Fact]
@@ -71,13 +71,13 @@ public class CharactersTests : SceneTest
 		player.myCameraTransform.rotation = Quaternion.Euler(0, 90, 0);
 		Input.SetAxis("Vertical", 1);
 		Engine.Play(1);
-		Near(new Vector3(5, -15, 0), player.transform.position, 0.05f);
+		Near(new Vector3(5, -3, 0), player.transform.position, 0.05f);
 		Near(Vector3.right, player.transform.forward);
 		Assert.True(player.myPlayerAnim.IsPlaying("walk"));
 
 		Input.SetAxis("Vertical", 0);
 		Engine.Play(1);
-		Near(new Vector3(5, -18, 0), player.transform.position, 0.05f);
+		Near(new Vector3(5, -6, 0), player.transform.position, 0.05f);
 		Assert.True(player.myPlayerAnim.IsPlaying("stand"));
 	}
 
@@ -97,12 +97,12 @@ public class CharactersTests : SceneTest
 	}
 
 	[Fact]
-	public void IsometricMovementGoesAgainstItsAxesMostlyFalling()
+	public void IsometricMovementGoesAgainstItsAxesAtSpeedAndFalls()
 	{
 		var mover = new GameObject("mover").AddComponent<IsometricMovement>();
 		Input.SetAxis("Horizontal", 1);
 		Engine.Play(1);
-		Near(new Vector3(-25 / System.MathF.Sqrt(401), -500 / System.MathF.Sqrt(401), 0), mover.transform.position, 0.05f);
+		Near(new Vector3(-25, -20, 0), mover.transform.position, 0.05f);
 	}
 
 	[Fact]

@@ -40,6 +40,7 @@ public class RigidbodiesWheelsTests : SceneTest
 		}
 		Assert.Equal(71, car.speed);
 		Assert.True(car.myAudioSource.isPlaying);
+		Assert.Equal(99 / 60f, car.myAudioSource.time, 0.001f);
 		Assert.Same(car.myEngineNoise, car.myAudioSource.clip);
 		Assert.Equal(7.1f, car.myAudioSource.pitch, 0.001f);
 		Assert.Equal(body.velocity.magnitude / 550, body.drag, 0.0001f);
@@ -79,6 +80,9 @@ public class RigidbodiesWheelsTests : SceneTest
 		ship.transform.rotation = Quaternion.Euler(0, 0, 20);
 		Engine.Step(1 / 60f);
 		Assert.InRange(ship.transform.eulerAngles.z, 19, 19.9f);
+		ship.transform.rotation = Quaternion.Euler(0, 0, -20);
+		Engine.Step(1 / 60f);
+		Assert.InRange(ship.transform.eulerAngles.z, 340.1f, 341);
 	}
 
 	[Fact]
