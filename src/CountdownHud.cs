@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 
@@ -37,7 +36,7 @@ public class CountdownHud : MonoBehaviour
 	}
 	public virtual  void Update()
 	{
-		myGUIText.text = RuntimeServices.op_Addition(string.Empty, myCounter);
+		myGUIText.text = myCounter.ToString();
 		// Stops counting at zero so the display rests on 0 instead of going negative.
 		if (myCounter != 0)
 		{

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 
@@ -59,7 +58,7 @@ public class xAstro_CompScript : MonoBehaviour
 			myCounter -= 1;
 			myTimer = 0;
 		}
-		myTimerText.text = RuntimeServices.op_Addition(string.Empty, myCounter);
+		myTimerText.text = myCounter.ToString();
 		// Checked for exactly zero; after a once-a-second decrement it cannot skip past it.
 		if (myCounter == 0)
 		{
