@@ -20,9 +20,8 @@ public class CarMovement : MonoBehaviour
 	public virtual void Start ()
 	{
 		// Lowers the centre of mass by one unit, which makes the car harder to tip over.
-		float tempForCenterOfGravity = rigidbody.centerOfMass.y - 1; 
 		Vector3 tempCenterOfMass = rigidbody.centerOfMass;
-		tempCenterOfMass.y = tempForCenterOfGravity;
+		tempCenterOfMass.y -= 1;
 		rigidbody.centerOfMass = tempCenterOfMass;
 		
 		// This sets global gravity, so it affects every rigidbody in the scene, not just this car.

@@ -13,10 +13,9 @@ public class DoorChange : MonoBehaviour
 	public virtual void OnTriggerEnter (Collider other)
 	{
 		
-		GameObject myCameraObj = null;
 		// Looked up on every trigger, so the camera must be tagged MainCamera whenever a camera
 		// destination is set.
-		myCameraObj = GameObject.FindWithTag ("MainCamera");
+		GameObject myCameraObj = GameObject.FindWithTag ("MainCamera");
 	    
 		if (other.gameObject.tag == "Player") {
 						

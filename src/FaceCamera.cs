@@ -23,13 +23,11 @@ public class FaceCamera : MonoBehaviour
 		// Zeroing the x and z parts keeps only the turn about y, so the object stays upright
 		// instead of tilting toward the camera.
 		var tempRotation = transform.rotation;
-		int tempX = 0;
-		tempRotation.x = tempX;
+		tempRotation.x = 0;
 		transform.rotation = tempRotation;
 		
-		int tempZ = 0;
 		tempRotation = transform.rotation;
-		tempRotation.z = tempZ;
+		tempRotation.z = 0;
 		transform.rotation = tempRotation;
 	}
 	public virtual void Main()

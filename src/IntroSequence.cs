@@ -91,9 +91,8 @@ public class IntroSequence : MonoBehaviour
 	/// </summary>
 	public virtual  void OnGUI()
 	{
-		GUIStyle myStyle = null;
 		GUI.depth = -1;
-		myStyle = GUIStyle.none;
+		GUIStyle myStyle = GUIStyle.none;
 		if (myCounter >= 1)
 		{
 			if (myUFOSwitch == 0)

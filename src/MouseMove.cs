@@ -27,7 +27,6 @@ public class MouseMove : MonoBehaviour
 		
 		if (Input.GetMouseButtonDown (0)) {
 			RaycastHit hit;
-			var fwd = Camera.main.transform.TransformDirection (Vector3.forward);
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			if (Physics.Raycast (ray, out hit, 200)) {
 				// Clicks on the player are ignored, and the ray is capped at 200 units.
@@ -38,7 +37,7 @@ public class MouseMove : MonoBehaviour
 				  }
 				
 				//instantiates waypoint at mouse-ray-contact
-				GameObject myWaypointDest = (GameObject)Instantiate (myWaypoint, hit.point, Quaternion.identity);
+				Instantiate (myWaypoint, hit.point, Quaternion.identity);
 				myController.transform.LookAt(new Vector3(hit.point.x, myController.transform.position.y, hit.point.z));
 				myController.SimpleMove (gameObject.transform.forward * mySpeed);
 				}

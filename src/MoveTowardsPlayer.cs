@@ -33,14 +33,12 @@ public class MoveTowardsPlayer : MonoBehaviour
 				transform.LookAt(myPlayer.transform);
 				// Zeroing the x and z parts keeps only the turn about y, so the enemy stays
 				// upright while facing the player.
-				int tempZero = 0;
 				var tempY = transform.rotation;
-				tempY.x = tempZero;	
+				tempY.x = 0;	
 				transform.rotation = tempY;
 		
-				int tempZero2 = 0;
 				tempY = transform.rotation;
-				tempY.z = tempZero2;	
+				tempY.z = 0;	
 				transform.rotation = tempY;
 			
 				// A forward step of 1 and a downward pull of gravity, both scaled by mySpeed: at

@@ -45,9 +45,8 @@ public class SmoothFollow : MonoBehaviour
 		// and distance 10 give z minus 10.
 		transform.position = transform.position - currentRotation * Vector3.forward * distance;
 
-		float tempY = currentHeight;
 		var tempTransform = transform.position;
-		tempTransform.y = tempY;	
+		tempTransform.y = currentHeight;	
 		// Height is set separately so it damps at its own rate.
 		transform.position = tempTransform;
 

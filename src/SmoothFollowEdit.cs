@@ -54,9 +54,8 @@ public class SmoothFollowEdit : MonoBehaviour
 		// heading.
 		transform.position = transform.position - currentRotation * Vector3.forward * distance;
 
-		float tempY = currentHeight;
 		var tempTransform = transform.position;
-		tempTransform.y = tempY;	
+		tempTransform.y = currentHeight;	
 		transform.position = tempTransform;
 
 		// Always look at the target

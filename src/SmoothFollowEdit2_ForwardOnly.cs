@@ -53,9 +53,8 @@ public class SmoothFollowEdit2_ForwardOnly : MonoBehaviour
 		// heading.
 		transform.position = transform.position - currentRotation * Vector3.forward * distance;
 
-		float tempY = currentHeight;
 		var tempTransform = transform.position;
-		tempTransform.y = tempY;	
+		tempTransform.y = currentHeight;	
 		transform.position = tempTransform;
 
 		// Always look at the target

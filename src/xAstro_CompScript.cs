@@ -46,7 +46,7 @@ public class xAstro_CompScript : MonoBehaviour
 		if (j == myGenerators.Length)
 		{
 			myDoorMesh.enabled = true;
-			GameObject gO = (GameObject) Instantiate(myPop, transform.position, Quaternion.identity);
+			Instantiate(myPop, transform.position, Quaternion.identity);
 			// Destroy takes effect at end of frame, so return before the countdown below can end
 			// the game this frame.
 			Destroy(gameObject);
@@ -62,15 +62,15 @@ public class xAstro_CompScript : MonoBehaviour
 		// Checked for exactly zero; after a once-a-second decrement it cannot skip past it.
 		if (myCounter == 0)
 		{
-			GameObject gO = (GameObject) Instantiate(myPop, transform.position, Quaternion.identity);
+			Instantiate(myPop, transform.position, Quaternion.identity);
 			Destroy(gameObject);
-			gO = (GameObject) Instantiate(myPop, myPlayer.transform.position, Quaternion.identity);
+			Instantiate(myPop, myPlayer.transform.position, Quaternion.identity);
 			Destroy(myPlayer);
 			for (int k = 0; k < myGenerators.Length; k++)
 			{
 				if (myGenerators[k] != null)
 				{
-					gO = (GameObject) Instantiate(myPop, myGenerators[k].transform.position, Quaternion.identity);
+					Instantiate(myPop, myGenerators[k].transform.position, Quaternion.identity);
 					Destroy(myGenerators[k]);
 				}
 				myGameOverText.enabled = true;

@@ -41,12 +41,12 @@ public class xAstro_Shooting : MonoBehaviour
 				myAudioSource.PlayOneShot(myShootSound);
 			}
 			Ray rayCast = myCamera.ScreenPointToRay(Input.mousePosition);
-			RaycastHit rayInfo = new RaycastHit();
+			RaycastHit rayInfo;
 			float rayDist = 10000;
 			// Only objects tagged Monster are destroyed; other hits still use up the shot.
 			if (Physics.Raycast(rayCast, out rayInfo, rayDist) && rayInfo.transform.gameObject.tag == "Monster")
 			{
-				GameObject gO = (GameObject) Instantiate(myPop, rayInfo.transform.position, rayInfo.transform.rotation);
+				Instantiate(myPop, rayInfo.transform.position, rayInfo.transform.rotation);
 				Destroy(rayInfo.transform.gameObject);
 			}
 			// Set even on a miss, which also makes the skin switcher show the shoot texture.
