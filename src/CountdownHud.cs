@@ -41,7 +41,7 @@ public class CountdownHud : MonoBehaviour
 		if (myCounter != 0)
 		{
 			myTimer += Time.deltaTime;
-			if (!(myTimer < 1))
+			if (myTimer >= 1)
 			{
 				myCounter -= 1;
 				myTimer = 0;

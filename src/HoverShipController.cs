@@ -34,7 +34,7 @@ public class HoverShipController : MonoBehaviour
 		gameObject.rigidbody.AddRelativeTorque(Vector3.up * myTurnSpeed * Input.GetAxis("Horizontal"), ForceMode.Force);
 		gameObject.rigidbody.AddRelativeForce(Vector3.up * mySpeed * Input.GetAxis("Vertical"), ForceMode.Force);
 		// With the stick near centre, yaw spin is cleared so the ship stops turning at once.
-		if (!(Input.GetAxis("Horizontal") > 0.1f) && !(Input.GetAxis("Horizontal") < -0.1f))
+		if (Input.GetAxis("Horizontal") <= 0.1f && Input.GetAxis("Horizontal") >= -0.1f)
 		{
 			Vector3 angularVelocity = rigidbody.angularVelocity;
 			angularVelocity.y = 0;
@@ -47,10 +47,10 @@ public class HoverShipController : MonoBehaviour
 			angularVelocity.y = myMaxTurnSpeed;
 			rigidbody.angularVelocity = angularVelocity;
 		}
-		if (rigidbody.angularVelocity.y < myMaxTurnSpeed * (-1))
+		if (rigidbody.angularVelocity.y < -myMaxTurnSpeed)
 		{
 			Vector3 angularVelocity = rigidbody.angularVelocity;
-			angularVelocity.y = myMaxTurnSpeed * (-1);
+			angularVelocity.y = -myMaxTurnSpeed;
 			rigidbody.angularVelocity = angularVelocity;
 		}
 		myEuler = transform.eulerAngles;

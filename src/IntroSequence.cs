@@ -49,7 +49,7 @@ public class IntroSequence : MonoBehaviour
 	public virtual  void Update()
 	{
 		myTimer += Time.deltaTime;
-		if (!(myTimer < 6) && myCounter == 0)
+		if (myTimer >= 6 && myCounter == 0)
 		{
 			myTimer = 0;
 			myCounter = 1;
@@ -59,26 +59,26 @@ public class IntroSequence : MonoBehaviour
 			myCamFollow.enabled = true;
 			myGUIText.enabled = true;
 		}
-		if (!(myTimer < 7) && myCounter == 1)
+		if (myTimer >= 7 && myCounter == 1)
 		{
 			myTimer = 0;
 			myCounter = 2;
 			// myScript needs at least five entries; index 0 is never set here.
 			myGUIText.text = myScript[1];
 		}
-		if (!(myTimer < 6) && myCounter == 2)
+		if (myTimer >= 6 && myCounter == 2)
 		{
 			myTimer = 0;
 			myCounter = 3;
 			myGUIText.text = myScript[2];
 		}
-		if (!(myTimer < 8) && myCounter == 3)
+		if (myTimer >= 8 && myCounter == 3)
 		{
 			myTimer = 0;
 			myCounter = 4;
 			myGUIText.text = myScript[3];
 		}
-		if (!(myTimer < 8) && myCounter == 4)
+		if (myTimer >= 8 && myCounter == 4)
 		{
 			myTimer = 0;
 			myCounter = 5;

@@ -26,7 +26,7 @@ public class RandomTorque : MonoBehaviour
 	public virtual  void FixedUpdate()
 	{
 		myTimer += Time.deltaTime;
-		if (!(myTimer < myTimerLimit))
+		if (myTimer >= myTimerLimit)
 		{
 			myTimer = 0;
 			// Range on ints excludes the maximum: with defaults 7 plus -4..3 gives torque 3 to 10.

@@ -29,7 +29,7 @@ public class TextWithTimer : MonoBehaviour
 		}
 		// Advances when the timer reaches this entry's time; the last entry's time must be reached
 		// too, since the timer stops counting there.
-		if (!(myTimer < myStringTime[myCounter]))
+		if (myTimer >= myStringTime[myCounter])
 		{
 			myTimer = 0;
 			myCounter += 1;

@@ -53,7 +53,7 @@ public class xAstro_CompScript : MonoBehaviour
 			return;
 		}
 		myTimer += Time.deltaTime;
-		if (!(myTimer < 1))
+		if (myTimer >= 1)
 		{
 			myCounter -= 1;
 			myTimer = 0;

@@ -57,7 +57,7 @@ public class xAstro_Shooting : MonoBehaviour
 			myTimer += Time.deltaTime;
 			// With the default 0.7 at 60 frames per second, the next shot is allowed after about
 			// 42 frames.
-			if (!(myTimer < myGunshotLimit))
+			if (myTimer >= myGunshotLimit)
 			{
 				myGunshotSwitch = 0;
 				myTimer = 0;
