@@ -33,13 +33,13 @@ public class MoveTowardsPlayer : MonoBehaviour
 				transform.LookAt(myPlayer.transform);
 				// Zeroing the x and z parts keeps only the turn about y, so the enemy stays
 				// upright while facing the player.
-				var tempY = transform.rotation;
-				tempY.x = 0;	
-				transform.rotation = tempY;
+				var tempRotation = transform.rotation;
+				tempRotation.x = 0;	
+				transform.rotation = tempRotation;
 		
-				tempY = transform.rotation;
-				tempY.z = 0;	
-				transform.rotation = tempY;
+				tempRotation = transform.rotation;
+				tempRotation.z = 0;	
+				transform.rotation = tempRotation;
 			
 				// A forward step of 1 and a downward pull of gravity, both scaled by mySpeed: at
 				// defaults, 5 forward and 100 down per second.

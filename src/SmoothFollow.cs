@@ -45,10 +45,10 @@ public class SmoothFollow : MonoBehaviour
 		// and distance 10 give z minus 10.
 		transform.position = transform.position - currentRotation * Vector3.forward * distance;
 
-		var tempTransform = transform.position;
-		tempTransform.y = currentHeight;	
+		var tempPosition = transform.position;
+		tempPosition.y = currentHeight;	
 		// Height is set separately so it damps at its own rate.
-		transform.position = tempTransform;
+		transform.position = tempPosition;
 
 		// Always look at the target
 		transform.LookAt (target);

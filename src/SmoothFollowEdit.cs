@@ -54,9 +54,9 @@ public class SmoothFollowEdit : MonoBehaviour
 		// heading.
 		transform.position = transform.position - currentRotation * Vector3.forward * distance;
 
-		var tempTransform = transform.position;
-		tempTransform.y = currentHeight;	
-		transform.position = tempTransform;
+		var tempPosition = transform.position;
+		tempPosition.y = currentHeight;	
+		transform.position = tempPosition;
 
 		// Always look at the target
 		transform.LookAt (target);

@@ -34,16 +34,16 @@ public class xAstro_CompScript : MonoBehaviour
 	/// </summary>
 	public virtual  void Update()
 	{
-		int j = 0;
+		int destroyedCount = 0;
 		for (int k = 0; k < myGenerators.Length; k++)
 		{
 			if (myGenerators[k] == null)
 			{
-				j += 1;
+				destroyedCount += 1;
 			}
 		}
 		// An empty generator array also matches here, opening the door on the first frame.
-		if (j == myGenerators.Length)
+		if (destroyedCount == myGenerators.Length)
 		{
 			myDoorMesh.enabled = true;
 			Instantiate(myPop, transform.position, Quaternion.identity);
