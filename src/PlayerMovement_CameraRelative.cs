@@ -64,7 +64,7 @@ public class PlayerMovement_CameraRelative : MonoBehaviour
 		if (tempTarget != Vector3.zero) { //player moves
 			// Turns at most rotateSpeed degrees a second, converted to radians. The 1000 step lets
 			// the length change freely.
-			moveDirection = Vector3.RotateTowards (moveDirection, this.tempTarget, rotateSpeed * ((Mathf.PI * 2) / 360) * Time.deltaTime, 1000);
+			moveDirection = Vector3.RotateTowards (moveDirection, this.tempTarget, rotateSpeed * Mathf.Deg2Rad * Time.deltaTime, 1000);
 			// Normalized so that speed alone sets the step length.
 			moveDirection = moveDirection.normalized;
 			transform.rotation = Quaternion.LookRotation (moveDirection);
